@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using UnityEngine;
+using System.Collections;
+
+namespace LanleVan.Framework.Concurrency{
+	/// <summary>
+	/// Wraps one running coroutine so it can be listed; routine-based entries carry the caller's
+	/// name, string-based entries carry the function name and a shared reference count.
+	/// </summary>
+	public class TrackedCoroutine
+	{
+		public int refCount;
+		public string callerName;
+		public MonoBehaviour caller;
+		public IEnumerator routine;
+		public string functionName;
+
+		public TrackedCoroutine(MonoBehaviour caller, IEnumerator routine)
+		{
+			this.caller = caller;
+			this.routine = routine;
+			this.callerName = caller.name;
+		}
+		public TrackedCoroutine(MonoBehaviour caller, string name)
+		{
+			this.caller = caller;
+			this.functionName = name;
+		}
+		public static List<TrackedCoroutine> routines = new List<TrackedCoroutine>();
+
+		/// <summary>
+		/// Per caller, one entry per coroutine name; repeated starts of the same name reuse that
+		/// entry and raise its refCount.
+		/// </summary>
+		public static Dictionary<MonoBehaviour, Dictionary<string, TrackedCoroutine>> stringCalls = new Dictionary<MonoBehaviour, Dictionary<string, TrackedCoroutine>>();
+
+		public static void StopAllTrackedCoroutines(MonoBehaviour caller)
+		{
+			// Drops every named entry for this caller from the list before stopping; routine-based
+			// entries stay in the list.
+			if(stringCalls.ContainsKey(caller))
+				foreach(KeyValuePair<string, TrackedCoroutine> routine in stringCalls[caller])
+					routines.Remove(routine.Value);
+			
+			caller.StopAllCoroutines();
+		}
+		public static void StopTrackedCoroutine(MonoBehaviour caller, string name)
+		{
+			if(stringCalls.ContainsKey(caller) && stringCalls[caller].ContainsKey(name))
+				routines.Remove(stringCalls[caller][name]);
+			
+			// Stops by name even when no tracked entry exists, so untracked coroutines of that
+			// name stop too.
+			caller.StopCoroutine(name);
+		}
+
+		public static Coroutine StartTrackedCoroutine(MonoBehaviour caller, string name)
+		{
+			return caller.StartCoroutine(InternalRoutine(caller, name));
+		}
+		public static Coroutine StartTrackedCoroutine(MonoBehaviour caller, string name, object value)
+		{
+			return caller.StartCoroutine(InternalRoutine(caller, name, value));
+		}
+		public static Coroutine StartTrackedCoroutine(MonoBehaviour caller, IEnumerator routine)
+		{
+			return caller.StartCoroutine(InternalRoutine(caller,routine));
+		}
+
+		//Startup
+		private static IEnumerator InternalRoutine(MonoBehaviour caller, IEnumerator routine)
+		{
+			TrackedCoroutine tc = new TrackedCoroutine (caller, routine);
+			routines.Add (tc);
+
+			// Waiting on the inner coroutine keeps the entry listed until the routine finishes.
+			yield return caller.StartCoroutine (routine);
+
+			routines.Remove (tc);
+		}
+		private static IEnumerator InternalRoutine(MonoBehaviour caller, string name)
+		{
+			TrackedCoroutine tc = LogNamedCall (caller, name);
+
+			yield return caller.StartCoroutine (name);
+
+			ClearNamedCall (tc);
+		}
+		private static IEnumerator InternalRoutine(MonoBehaviour caller, string name, object value)
+		{
+			TrackedCoroutine tc = LogNamedCall (caller, name);
+
+			yield return caller.StartCoroutine (name, value);
+
+			ClearNamedCall (tc);
+		}
+		/// <summary>
+		/// Returns the shared entry for this caller and name, creating it on first use; each start
+		/// adds it to the list again, so one entry can appear there several times.
+		/// </summary>
+		private static TrackedCoroutine LogNamedCall(MonoBehaviour caller, string name)
+		{
+			if(!stringCalls.ContainsKey(caller))
+				stringCalls.Add(caller, new Dictionary<string, TrackedCoroutine>());
+
+			TrackedCoroutine tc = new TrackedCoroutine(caller, name);
+			// A fresh entry is built first but discarded when one already exists for this name.
+			if(stringCalls[caller].ContainsKey(name))
+				tc = stringCalls[caller][name];
+
+			tc.refCount++;
+
+			if(!stringCalls[caller].ContainsKey(name))
+				stringCalls[caller].Add(name,tc);
+			
+			routines.Add (tc);
+
+			return tc;
+		}
+		private static void ClearNamedCall(TrackedCoroutine tc)
+		{
+			routines.Remove (tc);
+
+			// The entry is never removed from stringCalls, even when refCount falls to zero.
+			tc.refCount--;
+		}
+	}
+}
