@@ -1,7 +1,14 @@
+using UnityEngine;
+
 namespace LanleVan.Framework.Extensions
 {
     public static class ExtensionMethods
     {
+        public static void ReparentTo(this GameObject gameObject, GameObject parent)
+        {
+            gameObject.transform.parent = parent.transform;
+        }
+
         /// <summary>
         /// Copies by a binary serialize and deserialize round trip, so every object in the graph
         /// must be serializable or the call throws.

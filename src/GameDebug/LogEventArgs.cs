@@ -3,6 +3,8 @@ using UnityEngine;
 
 namespace LanleVan.Framework.GameDebug
 {
+    public delegate void ApplicationLogEventHandler(LogEventArgs args);
+
     /// <summary>
     /// Setters are protected internal so only this assembly or subclasses fill the fields.
     /// </summary>

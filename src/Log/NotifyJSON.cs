@@ -3,7 +3,6 @@
  * JSON deserialized container for Notify
  */
 using System.Collections.Generic;
-using LanleVan.Framework.JSON;
 using LanleVan.Framework.Managers;
 
 #pragma warning disable 1591

@@ -1,0 +1,9 @@
+namespace LanleVan.Framework.Managers
+{
+    public enum ManagerStatus
+    {
+        Ready,
+        NotReady,
+        Failure
+    }
+}

@@ -1,0 +1,8 @@
+namespace LanleVan.Framework.Sound
+{
+    public enum AudioTypes
+    {
+        Music,
+        Effects
+    }
+}
