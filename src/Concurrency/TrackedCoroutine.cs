@@ -36,18 +36,24 @@ namespace LanleVan.Framework.Concurrency{
 
 		public static void StopAllTrackedCoroutines(MonoBehaviour caller)
 		{
-			// Drops every named entry for this caller from the list before stopping; routine-based
-			// entries stay in the list.
+			// Drops every entry of this caller from the list before stopping, since the stopped
+			// wrappers never reach their own removal.
 			if(stringCalls.ContainsKey(caller))
 				foreach(KeyValuePair<string, TrackedCoroutine> routine in stringCalls[caller])
-					routines.Remove(routine.Value);
+					routine.Value.refCount = 0;
+			routines.RemoveAll(tc => tc.caller == caller);
 			
 			caller.StopAllCoroutines();
 		}
 		public static void StopTrackedCoroutine(MonoBehaviour caller, string name)
 		{
 			if(stringCalls.ContainsKey(caller) && stringCalls[caller].ContainsKey(name))
-				routines.Remove(stringCalls[caller][name]);
+			{
+				TrackedCoroutine tc = stringCalls[caller][name];
+				// Every start of the name is stopped, so every listing of its entry goes.
+				routines.RemoveAll(r => r == tc);
+				tc.refCount = 0;
+			}
 			
 			// Stops by name even when no tracked entry exists, so untracked coroutines of that
 			// name stop too.
