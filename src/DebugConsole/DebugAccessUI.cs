@@ -27,6 +27,7 @@ namespace LanleVan.Framework.DebugConsole {
 			// Draws a 20x20 button with an unstyled GUIStyle and no label, so it has no visible
 			// appearance.
 			if (GUILayout.Button(string.Empty, buttonStyle, GUILayout.Width(20), GUILayout.Height(20))) {
+				DebugConsole.Instance.enabled = !DebugConsole.Instance.enabled;
 			}
 		}
 	}
