@@ -1,7 +1,7 @@
 namespace LanleVan.Framework.Log
 {
     /// <summary>
-    /// Severities in rising order, so a level reaches every level below it.
+    /// Severities in rising order: a message reaches a level when its severity is that level or above.
     /// </summary>
     public enum MessageTypes
     {
