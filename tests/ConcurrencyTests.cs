@@ -59,7 +59,7 @@ namespace LanleVan.Framework.Tests
             TrackedCoroutine.StopAllTrackedCoroutines(_spawner);
             UnityHost.Frame(0.1f);
             Assert.Empty(Listed());
-            Assert.Equal(0, TrackedCoroutine.stringCalls[_spawner]["Spawn"].refCount);
+            Assert.False(TrackedCoroutine.stringCalls.ContainsKey(_spawner));
         }
 
         [Fact]
@@ -70,7 +70,7 @@ namespace LanleVan.Framework.Tests
             TrackedCoroutine.StartTrackedCoroutine(_spawner, "Wave");
             TrackedCoroutine.StopTrackedCoroutine(_spawner, "Spawn");
             Assert.Equal(new[] { "Wave" }, Listed());
-            Assert.Equal(0, TrackedCoroutine.stringCalls[_spawner]["Spawn"].refCount);
+            Assert.False(TrackedCoroutine.stringCalls[_spawner].ContainsKey("Spawn"));
         }
     }
 }

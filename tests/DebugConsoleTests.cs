@@ -67,6 +67,7 @@ namespace LanleVan.Framework.Tests
             Console.Instance.RegisterCommand("paint", new Func<Hue, Hue>(h => h));
 
             Assert.Equal("say \"hi\"-x", Enter("join - \"say \\\"hi\\\"\" x")[1].What);
+            Assert.Equal("a-b", Enter("join -  a  \"b\"")[1].What);
             Assert.Equal("Blue", Enter("paint Blue")[1].What);
         }
 

@@ -50,6 +50,8 @@ namespace LanleVan.Framework.Tests
             Assert.Equal(ManagerStatus.Failure, GlobalManager.CheckStatus());
             Assert.Equal("disk full", GlobalManager.GetErrorDescription());
 
+            UnityHost.LoadLevel();
+            Assert.True(saves != null);
             GlobalManager.OnLevelUnloadComplete();
             GlobalManager.OnLevelLoadComplete();
             GlobalManager.ShutdownAll();

@@ -29,7 +29,7 @@ namespace LanleVan.Framework.Concurrency{
 		public static List<TrackedCoroutine> routines = new List<TrackedCoroutine>();
 
 		/// <summary>
-		/// Per caller, one entry per coroutine name; repeated starts of the same name reuse that
+		/// Per caller, one entry per running coroutine name; repeated starts of the same name reuse that
 		/// entry and raise its refCount.
 		/// </summary>
 		public static Dictionary<MonoBehaviour, Dictionary<string, TrackedCoroutine>> stringCalls = new Dictionary<MonoBehaviour, Dictionary<string, TrackedCoroutine>>();
@@ -41,6 +41,7 @@ namespace LanleVan.Framework.Concurrency{
 			if(stringCalls.ContainsKey(caller))
 				foreach(KeyValuePair<string, TrackedCoroutine> routine in stringCalls[caller])
 					routine.Value.refCount = 0;
+			stringCalls.Remove(caller);
 			routines.RemoveAll(tc => tc.caller == caller);
 			
 			caller.StopAllCoroutines();
@@ -53,6 +54,7 @@ namespace LanleVan.Framework.Concurrency{
 				// Every start of the name is stopped, so every listing of its entry goes.
 				routines.RemoveAll(r => r == tc);
 				tc.refCount = 0;
+				ForgetNamedCall(tc);
 			}
 			
 			// Stops by name even when no tracked entry exists, so untracked coroutines of that
@@ -127,8 +129,15 @@ namespace LanleVan.Framework.Concurrency{
 		{
 			routines.Remove (tc);
 
-			// The entry is never removed from stringCalls, even when refCount falls to zero.
-			tc.refCount--;
+			// The entry leaves stringCalls when refCount falls to zero, so no finished caller is held.
+			if(--tc.refCount == 0)
+				ForgetNamedCall(tc);
+		}
+		private static void ForgetNamedCall(TrackedCoroutine tc)
+		{
+			stringCalls[tc.caller].Remove(tc.functionName);
+			if(stringCalls[tc.caller].Count == 0)
+				stringCalls.Remove(tc.caller);
 		}
 	}
 }

@@ -106,8 +106,14 @@ namespace LanleVan.Framework.DebugConsole
 		            }
 		        }
                 
+                // Only the first space after a token ends it; the spaces after that are skipped.
                 if (line[it] == ' ' && !quoted)
-                    lastToken = true;
+                {
+                    if (it == start)
+                        ++start;
+                    else
+                        lastToken = true;
+                }
 
                 if (lastToken)
                 {

@@ -37,13 +37,13 @@ namespace LanleVan.Framework.Managers
 
             // New go
             var go = new GameObject("_newManager");
-            // Marked persistent before any reparenting, so it survives level loads even when
-            // attached under parentGO.
-            UnityEngine.Object.DontDestroyOnLoad(go);  // lets manager persists always
 
             // reparent if needed
             if (parentGO != null)
                 go.ReparentTo(parentGO);
+            // A child is kept through level loads only with its root, so the root is marked
+            // persistent after any reparenting.
+            UnityEngine.Object.DontDestroyOnLoad(go.transform.root.gameObject);  // lets manager persists always
 
             // Add and init
             manager = go.AddComponent<T>();

@@ -10,14 +10,17 @@ namespace UnityEngine
     public class Object
     {
         internal bool destroyed;
+        internal bool kept;
 
         public virtual string name { get; set; }
 
         /// <summary>
-        /// The stand-in never loads another level, so there is nothing to keep the object from.
+        /// Keeps the object through UnityHost.LoadLevel while it is a root: as in Unity, a child
+        /// goes with the root it is under.
         /// </summary>
         public static void DontDestroyOnLoad(Object target)
         {
+            target.kept = true;
         }
 
         /// <summary>
@@ -140,6 +143,11 @@ namespace UnityEngine
                 if (value != null)
                     value.children.Add(this);
             }
+        }
+
+        public Transform root
+        {
+            get { return parent == null ? this : parent.root; }
         }
 
         public Quaternion rotation

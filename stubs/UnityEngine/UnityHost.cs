@@ -119,18 +119,32 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Destroys every object and coroutine, as unloading a scene does.
+        /// Destroys every object and coroutine.
         /// </summary>
         public static void Clear()
         {
-            foreach (GameObject go in objects)
+            Unload(go => true);
+        }
+
+        /// <summary>
+        /// Loads another level: destroys every object whose root was not kept by
+        /// DontDestroyOnLoad, with its coroutines.
+        /// </summary>
+        public static void LoadLevel()
+        {
+            Unload(go => !go.transform.root.gameObject.kept);
+        }
+
+        private static void Unload(System.Predicate<GameObject> leaving)
+        {
+            foreach (GameObject go in objects.FindAll(leaving))
             {
                 go.destroyed = true;
                 foreach (Component component in go.components)
                     component.destroyed = true;
+                objects.Remove(go);
             }
-            objects.Clear();
-            coroutines.Clear();
+            coroutines.RemoveAll(c => c.owner == null);
         }
 
         internal static void Send(Component target, string message)
