@@ -38,9 +38,6 @@ namespace LanleVan.Framework.Concurrency{
 		{
 			// Drops every entry of this caller from the list before stopping, since the stopped
 			// wrappers never reach their own removal.
-			if(stringCalls.ContainsKey(caller))
-				foreach(KeyValuePair<string, TrackedCoroutine> routine in stringCalls[caller])
-					routine.Value.refCount = 0;
 			stringCalls.Remove(caller);
 			routines.RemoveAll(tc => tc.caller == caller);
 			
