@@ -52,10 +52,10 @@ namespace LanleVan.Framework.Sound
             if (!(other is MusicSequence))
                 return false;
 
-            MusicSequence other2 = (MusicSequence)other;
+            MusicSequence otherSequence = (MusicSequence)other;
             // Clips are compared with UnityEngine.Object equality, so two separate clip assets
             // with the same content count as different.
-            return this.opening == other2.opening && this.loop == other2.loop;
+            return this.opening == otherSequence.opening && this.loop == otherSequence.loop;
         }
     }
 }
